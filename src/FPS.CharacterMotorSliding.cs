@@ -1,0 +1,14 @@
+using UnityEngine;
+/// <summary>
+/// Holds sliding settings with defaults only and has no behaviour.
+/// </summary>
+[System.Serializable]
+public class CharacterMotorSliding {
+	
+	
+	
+	public bool enabled = true;
+	public float slidingSpeed = 15;
+	public float sidewaysControl = 1.0f;
+	public float speedControl = 0.4f;
+}

@@ -1,0 +1,161 @@
+using System;
+using UnityEngine;
+using System.Collections;
+
+/// <summary>
+/// Enemy ant that walks along its spawn facing until the "location3" trigger. It then turns toward
+/// LocationOne, and after the "location1" trigger it heads for the fortress and attacks there until
+/// its collider is disabled.
+/// </summary>
+[Serializable]
+public class FireAntRouteOne : MonoBehaviour
+{	
+	private Transform speedObject;
+	public Transform spiderDeath;
+	public float moveAntSpeed;	
+	public int attackBase;
+	public float animationAntSpeed;
+	
+	private Transform @base;
+
+	Transform location1;
+	Transform location2;
+	Transform location3;
+	Transform location4;
+	Transform location5;
+	Transform location6;
+	Transform location7;
+	Transform location8;
+	
+	public int moveToLocation1;
+	public int moveToBase;
+	
+	//attack
+	private Transform smasherObject;
+	public  float attackSpeed;
+	public  float damage ;
+	float tmpAttackSpeed ;
+	
+	public AudioClip audioAttack;
+	public int soundStatus;
+	/// <summary>
+	/// A missing "sound" key reads as 0, which leaves attack audio off.
+	/// </summary>
+	public void Awake()
+	{
+		soundStatus = PlayerPrefs.GetInt("sound");
+	}
+	/// <summary>
+	/// Start overwrites the inspector values for attackSpeed, damage and animationAntSpeed.
+	/// </summary>
+	public void Start () {
+		
+		smasherObject= GameObject.Find("smasher").transform;
+		attackSpeed = 0.3f;
+		damage = 0.5f;
+		
+		speedObject = GameObject.Find("speedMgr").transform;
+		animationAntSpeed = 2;
+		
+		@base = GameObject.Find("desertfortress_stables").transform;
+		
+		location1 = GameObject.Find("LocationOne").transform;
+		location2 = GameObject.Find("LocationTwo").transform;
+		location3 = GameObject.Find("LocationThree").transform;
+		location4 = GameObject.Find("LocationFour").transform;
+		location5 = GameObject.Find("LocationFive").transform;
+		location6 = GameObject.Find("LocationSix").transform;
+		location7 = GameObject.Find("LocationSeven").transform;
+		location8 = GameObject.Find("LocationEight").transform;
+	}
+	
+	public void Update () {
+		bool move = true;	
+		// The ant speed is refreshed each frame, so global speed changes apply immediately.
+		moveAntSpeed = speedObject.GetComponent<speedMgr>().speedAnt;
+
+		if(smasherObject.GetComponent<smasher>().gameOver == 1)
+		{
+			this.audio.clip = audioAttack;
+			this.audio.Stop();
+		}
+		
+		// Both headings can be set. The base heading is assigned last and takes over from
+		// LocationOne. Before any trigger, the facing is left unchanged.
+		if (moveToLocation1 == 1)
+			transform.rotation = Quaternion.LookRotation(location1.position - transform.position);
+		
+		if (moveToBase == 1)
+			transform.rotation = Quaternion.LookRotation(@base.position - transform.position);
+		
+		// Movement needs both no attack and an enabled collider. A disabled collider is treated as
+		// death.
+		if ((attackBase != 1) && (transform.collider.enabled == move))
+		{
+			transform.Translate(Vector3.forward * Time.deltaTime * moveAntSpeed);
+			transform.Find("Fire Ant FBX").animation["fireant_walk"].speed = animationAntSpeed;
+			transform.Find("Fire Ant FBX").animation.Play("fireant_walk");
+		}
+		else if (transform.collider.enabled == false )
+		{
+			this.audio.clip = audioAttack;
+			this.audio.Stop();
+			Instantiate(spiderDeath, transform.position, transform.rotation);
+			transform.Translate(Vector3.left * Time.deltaTime * 0);
+			transform.Find("Fire Ant FBX").animation["fireant_death"].speed = animationAntSpeed;
+			transform.Find("Fire Ant FBX").animation.Play("fireant_death");
+			// Removal waits one second so the death animation can be seen.
+			StartCoroutine (Destroy(1));
+		}
+		else{
+			transform.Translate(Vector3.left * Time.deltaTime * 0);
+			transform.Find("Fire Ant FBX").animation["fireant_attack"].speed = animationAntSpeed;
+			transform.Find("Fire Ant FBX").animation.Play("fireant_attack");
+			
+			// The timer runs in seconds. Once it exceeds 0.3, the fortress takes 0.5 damage and
+			// the timer restarts from 0, so a hit lands about every 0.3 s plus a frame.
+			if (tmpAttackSpeed <= attackSpeed)
+			{
+				tmpAttackSpeed += 1 * Time.deltaTime;
+			}
+			else
+			{
+				tmpAttackSpeed = 0;
+				smasherObject.GetComponent<smasher>().Hit(damage);
+			}
+		}
+	}
+	
+	public void OnTriggerEnter(Collider other) {
+		
+		// Reaching the base switches the ant to attacking. The clip plays only when sound is
+		// enabled.
+		if (other.gameObject.tag == "base") 
+		{
+			attackBase = 1;
+			
+			if(soundStatus != 0)
+			{
+				this.audio.clip = audioAttack;
+				this.audio.Play();
+			}
+		}
+			
+			
+		if (other.gameObject.tag == "location3")
+		{
+			moveToLocation1 = 1;
+		}
+		
+		if (other.gameObject.tag == "location1")
+		{
+			moveToBase = 1;
+		}
+    }
+	
+	public IEnumerator Destroy(float _time ) 
+	{
+		yield return new WaitForSeconds (_time);
+		Destroy (gameObject);
+	}
+}

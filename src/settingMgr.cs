@@ -1,0 +1,181 @@
+using UnityEngine;
+
+[System.Serializable]
+public class settingMgr : MonoBehaviour {
+	public GameObject MusicOn;
+	public GameObject MusicOff;
+	public GameObject SoundOn;
+	public GameObject SoundOff;
+	public GameObject menuMusicGameObject;
+	public int music;
+	public int sound;
+	public float aspectValue;
+public GameObject platform;
+
+public virtual void Awake(){
+		// Same ratio and the same band order as the score screen, but each band here uses a
+		// slightly different platform width.
+		aspectValue = (((float)Screen.width)*1)/((float)Screen.height);
+		// soundStatus and sound both read the "sound" key. Only sound is updated on screen, so the
+		// back-button click still follows the value read at Awake.
+		soundStatus = PlayerPrefs.GetInt("sound");
+		music = PlayerPrefs.GetInt("music");
+		sound = PlayerPrefs.GetInt("sound");
+	}
+
+public virtual void Start(){
+		loading = 0;
+		loader.SetActive(false);
+		
+		//BACKGROUND
+		if(aspectValue >= 1.8550725f){
+			float temp = 24.45924f;
+			Vector3 tempVec = platform.transform.localScale;
+			tempVec.x = temp;
+			platform.transform.localScale = tempVec;
+		}else if(aspectValue >= 1.58f && aspectValue < 1.62f){
+			float temp = 21.06767f;
+			Vector3 tempVec = platform.transform.localScale;
+			tempVec.x = temp;
+			platform.transform.localScale = tempVec;
+		}else if(aspectValue >= 1.7f && aspectValue < 1.8f){
+			if(Screen.width==1024 && Screen.height==600){
+				float temp = 22.30918f;
+				Vector3 tempVec = platform.transform.localScale;
+				tempVec.x = temp;
+				platform.transform.localScale = tempVec;
+			}else{
+				float temp = 23.17834f;
+				Vector3 tempVec = platform.transform.localScale;
+				tempVec.x = temp;
+				platform.transform.localScale = tempVec;
+			}
+		}else if(aspectValue >= 1.2f && aspectValue < 1.28f){
+			float temp = 16.59471f;
+			Vector3 tempVec = platform.transform.localScale;
+			tempVec.x = temp;
+			platform.transform.localScale = tempVec;		
+		}else if(aspectValue >= 1.63f && aspectValue < 1.7f){
+			float temp = 21.97208f;
+			Vector3 tempVec = platform.transform.localScale;
+			tempVec.x = temp;
+			platform.transform.localScale = tempVec;
+		}else if(aspectValue >= 1.28f && aspectValue < 1.4f){
+			float temp = 17.56781f;
+			Vector3 tempVec = platform.transform.localScale;
+			tempVec.x = temp;
+			platform.transform.localScale = tempVec;
+		}else if(aspectValue >= 1.48f && aspectValue < 1.58f){
+			float temp = 19.52286f;
+			Vector3 tempVec = platform.transform.localScale;
+			tempVec.x = temp;
+			platform.transform.localScale = tempVec;
+		}else{
+			float temp = 21.97208f;
+			Vector3 tempVec = platform.transform.localScale;
+			tempVec.x = temp;
+			platform.transform.localScale = tempVec;
+		}
+		
+		// Any stored value other than 0 shows the On state, including a missing key read as 0
+		// being shown as Off.
+		if(music == 0){
+			MusicOn.SetActive(false);
+			MusicOff.SetActive(true);
+		}else{
+			MusicOn.SetActive(true);
+			MusicOff.SetActive(false);
+		}
+		
+		if(sound == 0){
+			SoundOn.SetActive(false);
+			SoundOff.SetActive(true);
+		}else{
+			SoundOn.SetActive(true);
+			SoundOff.SetActive(false);
+		}		
+	}
+	
+	public int loading;
+	public GameObject loader;
+	public AudioClip audioPause;
+	public int soundStatus;
+
+public virtual void Update(){
+		if(loading != 1){
+			for(int i=0;i<Input.touchCount;i++){
+				if(Input.GetTouch(i).phase == TouchPhase.Began){
+					Ray ray = Camera.main.ScreenPointToRay(Input.GetTouch(i).position);
+					RaycastHit hit = new RaycastHit();
+					
+					if(Physics.Raycast(ray,out hit, 100)){
+						if(hit.collider.gameObject.tag=="backButton"){
+							loader.SetActive(true);
+							loading = 1;
+							
+							if(soundStatus != 0){
+								audio.clip = audioPause;
+								audio.Play();
+							}
+							
+							Application.LoadLevel("mainmenu");
+						}
+						
+						if(hit.collider.gameObject.tag=="music"){
+							// The click plays whatever the sound setting is, unlike the back
+							// button.
+							audio.clip = audioPause;
+							audio.Play();							
+							
+							// The value is read again from PlayerPrefs rather than from the music
+							// field, so the field goes stale after the first toggle. A stored
+							// value other than 0 or 1 matches neither branch and nothing toggles.
+							if(PlayerPrefs.GetInt("music") == 0){
+								PlayerPrefs.SetInt("music",1);
+										
+								MusicOn.SetActive(true);
+								MusicOff.SetActive(false);
+								
+	 						    // Spawns a new music object at this object's pose; its name gets
+	 						    // the "(Clone)" suffix, which the off branch looks up.
+	 						    Instantiate(menuMusicGameObject,transform.position,transform.rotation);
+							}else if(PlayerPrefs.GetInt("music") == 1){
+								// Both the scene's original object and a spawned clone are
+								// removed. GameObject.Find returns only one match per name, so any
+								// extra clones survive.
+								GameObject destroyMusic = GameObject.Find("MenuMusic");
+								GameObject destroyMusicClone = GameObject.Find("MenuMusic(Clone)");
+								if(destroyMusic) Destroy(destroyMusic);
+								if(destroyMusicClone) Destroy(destroyMusicClone);
+								
+								PlayerPrefs.SetInt("music",0);
+								
+								MusicOn.SetActive(false);
+								MusicOff.SetActive(true);								
+							}
+						}
+						
+						if(hit.collider.gameObject.tag=="sound"){
+							audio.clip = audioPause;
+							audio.Play();
+							
+							if(PlayerPrefs.GetInt("sound") == 0){
+								PlayerPrefs.SetInt("sound",1);
+										
+								SoundOn.SetActive(true);
+								SoundOff.SetActive(false);
+								
+							}else if(PlayerPrefs.GetInt("sound") == 1){
+								PlayerPrefs.SetInt("sound", 0);
+								
+								SoundOn.SetActive(false);
+								SoundOff.SetActive(true);								
+							}
+						}
+					}
+				}
+			}//end forLoop
+		}//if loading
+		
+	}//update
+}//class
