@@ -170,11 +170,8 @@ public virtual void Update(){
 						}						
 						
 						if(hit.collider.gameObject.tag=="tryAgain"){
+							PlayerPrefs.SetInt("newGame",0);
 							if(soundStatus != 0){
-								// newGame is reset only when sound is on, so with sound off the
-								// key keeps its old value.
-								PlayerPrefs.SetInt("newGame",0);
-								
 								audio.clip = audioPause;
 								audio.Play();
 							}
