@@ -241,13 +241,14 @@ public static class Scenes
 	/// <summary>
 	/// The fortress sits at the origin. The eight locations stand in pairs on its four sides, and
 	/// each route ant starts outside a pair, facing across its first trigger, so that it turns at
-	/// it toward the other of the pair and from there toward the fortress.
+	/// it toward the other of the pair and from there toward the fortress. Ants stand taller than
+	/// anything else on the field, so that a tap finds an ant before what it stands on.
 	/// </summary>
 	static void PlayScene()
 	{
 		MakeCamera(new Vector3(0, 30, 0), Quaternion.Euler(90, 0, 0));
 		GameObject fortress = Make("desertfortress_stables", 0, 0, 0, "base");
-		fortress.transform.localScale = new Vector3(2, 1, 2);
+		fortress.transform.localScale = new Vector3(2, 0.4f, 2);
 		fortress.AddComponent<Collider>();
 		string[] names = { "One", "Two", "Three", "Four", "Five", "Six", "Seven", "Eight" };
 		float[,] places = { { -4, 1 }, { 4, 1 }, { -4, -1 }, { -1, 3.5f }, { -1, -3.5f }, { 4, -1 }, { 1, -3.5f }, { 1, 3.5f } };
@@ -255,6 +256,7 @@ public static class Scenes
 		{
 			GameObject location = Make("Location" + names[i], places[i, 0], 0, places[i, 1], "location" + (i + 1));
 			location.renderer.enabled = false;
+			location.transform.localScale = new Vector3(1, 0.2f, 1);
 			location.AddComponent<Collider>();
 		}
 
@@ -313,7 +315,7 @@ public static class Scenes
 			Wire(spawner, "antSpawn" + (i + 1), point.transform);
 
 			GameObject ant = Make(ants[i].Name, 0, 0, 0, "ant");
-			ant.transform.localScale = new Vector3(0.6f, 0.6f, 0.6f);
+			ant.transform.localScale = new Vector3(0.6f, 1, 0.6f);
 			ant.AddComponent<Collider>();
 			ant.AddComponent<AudioSource>();
 			Component script = ant.AddComponent(ants[i]);
@@ -333,12 +335,13 @@ public static class Scenes
 		const float y = 0.3672581f, z = 0.5879644f;
 		helicopter heli = Script<helicopter>("helicopter", -15.99852f, y, z);
 		heli.transform.rotation = Quaternion.Euler(0, -90, 0);
-		heli.transform.localScale = new Vector3(2, 0.6f, 1);
+		heli.transform.localScale = new Vector3(2, 0.2f, 1);
 		heli.gameObject.AddComponent<Collider>();
 		heli.gameObject.AddComponent<Animation>();
 		heli.audioFlying = Clip("rotor");
 		heli.aboard = Make("aboard", -15.99852f, y, z, "Untagged", heli.gameObject);
 		GameObject stop = Make("heliStop", -7.5f, y, z, "heliStop");
+		stop.transform.localScale = new Vector3(1, 0.2f, 1);
 		stop.AddComponent<Collider>();
 		heli.spawnSoldierPointOne = Make("spawnSoldierPointOne", -7.5f, y, z - 4).transform;
 		heli.spawnSoldierPointTwo = Make("spawnSoldierPointTwo", -7.5f, y, z + 4).transform;
@@ -351,7 +354,7 @@ public static class Scenes
 	{
 		GameObject soldier = Make(name, x, 0, z);
 		soldier.transform.rotation = Quaternion.Euler(0, yaw, 0);
-		soldier.transform.localScale = new Vector3(0.5f, 1, 0.5f);
+		soldier.transform.localScale = new Vector3(0.5f, 0.2f, 0.5f);
 		soldier.AddComponent<Collider>();
 		soldier.AddComponent<Animation>();
 		return soldier.AddComponent<T>();

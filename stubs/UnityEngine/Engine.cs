@@ -143,19 +143,19 @@ namespace UnityEngine
 	{
 		/// <summary>
 		/// The nearest enabled collider of an active scene object whose box the ray enters within the
-		/// distance.
+		/// distance; of two as near, the one that came first.
 		/// </summary>
 		public static bool Raycast(Ray ray, out RaycastHit hitInfo, float distance)
 		{
 			hitInfo = new RaycastHit();
-			float best = distance;
+			float best = float.MaxValue;
 			foreach (GameObject go in Engine.Live())
 			{
 				Collider c = go.collider;
 				if (c == null || !c.enabled)
 					continue;
 				float at = c.Enter(ray);
-				if (at >= 0 && at <= best)
+				if (at >= 0 && at <= distance && at < best)
 				{
 					best = at;
 					hitInfo.collider = c;
