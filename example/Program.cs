@@ -55,7 +55,7 @@ public static class Program
 				default: Console.WriteLine("unknown command: " + line); break;
 			}
 		}
-		catch (Exception e) when (e is FormatException || e is IndexOutOfRangeException || e is OverflowException)
+		catch (Exception e) when (e is FormatException || e is IndexOutOfRangeException || e is OverflowException || e is InvalidCastException)
 		{
 			Console.WriteLine("bad command: " + line);
 		}

@@ -55,7 +55,7 @@ public class PlayTests : Session
 		Run("set smasher hp 42.7", "wait 0.02");
 		Assert.Equal("42%", Get<TextMesh>("HpText").text);
 		Run("set smasher hp 99");
-		while (Smasher().hp < 100)
+		for (int i = 0; i < 1000 && Smasher().hp < 100; i++)
 			Run("wait 0.02");
 		Run("wait 1.9");
 		Assert.Equal(0, Smasher().gameOver);

@@ -189,13 +189,22 @@ namespace UnityEngine
 		internal static HashSet<(Collider, Collider)> touching = new HashSet<(Collider, Collider)>();
 		internal static int frame;
 
+		/// <summary>True once Destroy was called on the object or on a parent of it.</summary>
+		static bool Going(GameObject go)
+		{
+			for (Transform t = go.transform; t != null; t = t.parent)
+				if (pendingDestroy.Contains(t.gameObject))
+					return true;
+			return false;
+		}
+
 		/// <summary>Active scene objects that are not going.</summary>
 		internal static IEnumerable<GameObject> Live()
 		{
-			return objects.Where(go => !go.destroyed && !go.prefab && !pendingDestroy.Contains(go) && go.activeInHierarchy).ToList();
+			return objects.Where(go => !go.destroyed && !go.prefab && !Going(go) && go.activeInHierarchy).ToList();
 		}
 
-		static IEnumerable<MonoBehaviour> Behaviours()
+		static List<MonoBehaviour> Behaviours()
 		{
 			return Live().SelectMany(go => go.components.OfType<MonoBehaviour>()).ToList();
 		}
@@ -247,21 +256,21 @@ namespace UnityEngine
 			Time.deltaTime = seconds * Time.timeScale;
 			Time.time += Time.deltaTime;
 
-			List<MonoBehaviour> live = Behaviours().ToList();
+			List<MonoBehaviour> live = Behaviours();
 			foreach (MonoBehaviour b in live.Where(b => !b.awoken))
 			{
 				b.awoken = true;
 				Send(b, "Awake");
 			}
 			foreach (MonoBehaviour b in live)
-				if (b.awoken && !b.started && b.enabled && !pendingDestroy.Contains(b.gameObject))
+				if (b.awoken && !b.started && b.enabled && !Going(b.gameObject))
 				{
 					b.started = true;
 					Send(b, "Start");
 				}
 
 			foreach (MonoBehaviour b in Behaviours())
-				if (b.started && b.enabled && b.gameObject.activeInHierarchy && !pendingDestroy.Contains(b.gameObject))
+				if (b.started && b.enabled && b.gameObject.activeInHierarchy && !Going(b.gameObject))
 					Send(b, "Update");
 
 			List<Collider> colliders = Live().Select(go => go.collider).Where(c => c != null && c.enabled).ToList();
@@ -282,7 +291,7 @@ namespace UnityEngine
 
 			foreach (Coroutine c in coroutines.ToList())
 			{
-				if (c.owner.gameObject.destroyed || pendingDestroy.Contains(c.owner.gameObject))
+				if (c.owner.gameObject.destroyed || Going(c.owner.gameObject))
 					coroutines.Remove(c);
 				else if (c.frame != frame && Time.time >= c.resumeAt && !Advance(c))
 					coroutines.Remove(c);
@@ -310,11 +319,8 @@ namespace UnityEngine
 
 		static void RemoveGoing()
 		{
-			foreach (GameObject go in pendingDestroy.ToList())
-				foreach (Transform child in go.transform.children)
-					pendingDestroy.Add(child.gameObject);
 			foreach (GameObject go in objects)
-				if (pendingDestroy.Contains(go))
+				if (Going(go))
 				{
 					go.destroyed = true;
 					foreach (Component c in go.components)
@@ -357,8 +363,6 @@ namespace UnityEngine
 		/// <summary>Points fields that named a part of the original at the same part of the copy.</summary>
 		internal static void Remap(Component made, Dictionary<object, object> copies)
 		{
-			if (made is Transform || made is Animation)
-				return;
 			for (Type t = made.GetType(); t != typeof(Component); t = t.BaseType)
 				foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
 				{

@@ -65,7 +65,7 @@ namespace UnityEngine
 		internal bool prefab;
 
 		public string tag = "Untagged";
-		public bool activeSelf = true;
+		public bool activeSelf { get; internal set; } = true;
 
 		/// <summary>A new object, with a Transform, in the scene.</summary>
 		public GameObject(string name)
@@ -214,8 +214,7 @@ namespace UnityEngine
 			get { return Local().eulerAngles; }
 			set
 			{
-				Vector3 e = value;
-				Quaternion local = Quaternion.Euler(e.x, e.y, e.z);
+				Quaternion local = Quaternion.Euler(value.x, value.y, value.z);
 				rotation = parent == null ? local : parent.rotation * local;
 			}
 		}
