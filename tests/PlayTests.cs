@@ -118,12 +118,14 @@ public class PlayTests : Session
 		Assert.False(heli.GetComponent<AudioSource>().isPlaying);
 		var soldiers = new HashSet<GameObject>();
 		var landings = new List<float>();
+		bool aboard = false;
 		float start = Time.time - 29.7f;
 		for (int frame = 0; frame < 3300; frame++)
 		{
 			bool stopped = heli.stopTemp == 1 && heli.waveOneEnabled == 1;
 			Run("wait 0.02");
 			soldiers.UnionWith(Host.Objects().Where(go => go.name == "soldierSprint(Clone)"));
+			aboard |= heli.aboard.renderer.enabled;
 			if (!stopped && heli.stopTemp == 1 && heli.waveOneEnabled == 1)
 				landings.Add(Time.time - start);
 		}
@@ -132,6 +134,7 @@ public class PlayTests : Session
 		Assert.Equal(33.5f, landings[0], 0.1f);
 		Assert.Equal(33.5f + 46.5f, landings[1], 0.1f);
 		Assert.Equal(20, soldiers.Count);
+		Assert.True(aboard);
 		Assert.DoesNotContain(soldiers, soldier => soldier);
 		Assert.Equal(20, PlayerPrefs.GetInt("CURRENTcitizenSaved"));
 		Assert.Equal(120, PlayerPrefs.GetInt("TOTALcitizenSaved"));
