@@ -223,9 +223,12 @@ namespace UnityEngine
 
 		internal void Place(Vector3 newPosition, Quaternion newRotation)
 		{
-			Quaternion turn = newRotation * Quaternion.Inverse(worldRotation);
+			// A move alone leaves the children's rotations exactly as they are.
+			bool turning = newRotation.x != worldRotation.x || newRotation.y != worldRotation.y
+				|| newRotation.z != worldRotation.z || newRotation.w != worldRotation.w;
+			Quaternion turn = turning ? newRotation * Quaternion.Inverse(worldRotation) : Quaternion.identity;
 			foreach (Transform child in children)
-				child.Place(newPosition + turn * (child.worldPosition - worldPosition), turn * child.worldRotation);
+				child.Place(newPosition + turn * (child.worldPosition - worldPosition), turning ? turn * child.worldRotation : child.worldRotation);
 			worldPosition = newPosition;
 			worldRotation = newRotation;
 		}
