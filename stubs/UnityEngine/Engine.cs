@@ -291,7 +291,7 @@ namespace UnityEngine
 
 			foreach (Coroutine c in coroutines.ToList())
 			{
-				if (c.owner.gameObject.destroyed || Going(c.owner.gameObject))
+				if (Going(c.owner.gameObject))
 					coroutines.Remove(c);
 				else if (c.frame != frame && Time.time >= c.resumeAt && !Advance(c))
 					coroutines.Remove(c);
@@ -342,9 +342,8 @@ namespace UnityEngine
 				made.gameObject = copy;
 				copy.components.Add(made);
 				copies[c] = made;
-				for (Type t = c.GetType(); t != typeof(Component); t = t.BaseType)
-					foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
-						f.SetValue(made, f.GetValue(c));
+				foreach (FieldInfo f in Fields(c.GetType()))
+					f.SetValue(made, f.GetValue(c));
 			}
 			Transform from = source.transform, to = copy.transform;
 			to.children = new List<Transform>();
@@ -363,13 +362,20 @@ namespace UnityEngine
 		/// <summary>Points fields that named a part of the original at the same part of the copy.</summary>
 		internal static void Remap(Component made, Dictionary<object, object> copies)
 		{
-			for (Type t = made.GetType(); t != typeof(Component); t = t.BaseType)
+			foreach (FieldInfo f in Fields(made.GetType()))
+			{
+				object value = f.GetValue(made);
+				if (value != null && copies.ContainsKey(value))
+					f.SetValue(made, copies[value]);
+			}
+		}
+
+		/// <summary>The fields a component type declares below Component, the engine's own bookkeeping left out.</summary>
+		static IEnumerable<FieldInfo> Fields(Type type)
+		{
+			for (Type t = type; t != typeof(Component); t = t.BaseType)
 				foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
-				{
-					object value = f.GetValue(made);
-					if (value != null && copies.ContainsKey(value))
-						f.SetValue(made, copies[value]);
-				}
+					yield return f;
 		}
 	}
 
