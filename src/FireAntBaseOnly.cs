@@ -57,13 +57,14 @@ public class FireAntBaseOnly : MonoBehaviour
 		}else if(!transform.collider.enabled){
 			audio.clip=audioAttack;
 			audio.Stop();
-			// This branch runs on every frame until the object is destroyed, so one death effect
-			// and one extra coroutine are created each frame in that second.
+			// The script turns itself off below, so this branch runs once: one death effect and
+			// one destroy coroutine, which keeps running while the script is off.
 			Instantiate(spiderDeath, this.transform.position, this.transform.rotation);
 			transform.Translate(Vector3.left * Time.deltaTime * 0 );
 			((AnimationState)this.transform.Find("Fire Ant FBX").animation["fireant_death"]).speed = this.animationAntSpeed;
 			this.transform.Find("Fire Ant FBX").animation.Play("fireant_death");
 			StartCoroutine(Destroy(1));
+			enabled = false;
 		}else{
 			transform.Translate(Vector3.left * Time.deltaTime * 0 );
 			((AnimationState)this.transform.Find("Fire Ant FBX").animation["fireant_attack"]).speed = this.animationAntSpeed;

@@ -80,6 +80,7 @@ public class FireAntDirectBase : MonoBehaviour
 			transform.Find("Fire Ant FBX").animation.Play("fireant_death");
 			// The one-second delay gives the death animation time to show.
 			StartCoroutine (Destroy(1));
+			enabled = false;
 		}
 		else{
 			transform.Translate(Vector3.left * Time.deltaTime * 0);

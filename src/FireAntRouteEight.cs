@@ -107,6 +107,7 @@ public class FireAntRouteEight : MonoBehaviour
 			transform.Find("Fire Ant FBX").animation.Play("fireant_death");
 			// The one-second delay lets the death animation play before the object is removed.
 			StartCoroutine (Destroy(1));
+			enabled = false;
 		}
 		else{
 			transform.Translate(Vector3.left * Time.deltaTime * 0);

@@ -106,6 +106,7 @@ public class FireAntRouteFive : MonoBehaviour
 			transform.Find("Fire Ant FBX").animation.Play("fireant_death");
 			// Removal is delayed one second so the death animation can play.
 			StartCoroutine (Destroy(1));
+			enabled = false;
 		}
 		else{
 			transform.Translate(Vector3.left * Time.deltaTime * 0);

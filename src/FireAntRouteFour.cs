@@ -107,6 +107,7 @@ public class FireAntRouteFour : MonoBehaviour
 			transform.Find("Fire Ant FBX").animation.Play("fireant_death");
 			// The one-second wait lets the death animation run before destruction.
 			StartCoroutine (Destroy(1));
+			enabled = false;
 		}
 		else{
 			transform.Translate(Vector3.left * Time.deltaTime * 0);

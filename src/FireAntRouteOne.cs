@@ -106,6 +106,7 @@ public class FireAntRouteOne : MonoBehaviour
 			transform.Find("Fire Ant FBX").animation.Play("fireant_death");
 			// Removal waits one second so the death animation can be seen.
 			StartCoroutine (Destroy(1));
+			enabled = false;
 		}
 		else{
 			transform.Translate(Vector3.left * Time.deltaTime * 0);
