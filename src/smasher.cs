@@ -69,7 +69,7 @@ public virtual void Start(){
 			platform.transform.localScale = tempVec;
 		}
 		
-		// One-shot flags: the explosion and its sound fire once when hp passes 100.
+		// One-shot flags: the explosion and its sound fire once when hp reaches 100.
 		explodeSound = 1;
 		explode = 1;
 		totalsavedPerGame = 0;
@@ -103,11 +103,12 @@ public virtual void Start(){
 	public Transform explosion;
 	
 public virtual void Update(){
-		// Up to 100 the label shows damage, e.g. 42.7 floors to "42%". Above 100 the explosion
-		// plays instead and the label stops updating.
+		// Up to 100 the label shows damage, e.g. 42.7 floors to "42%". From 100 on the explosion
+		// plays, and above 100 the label stops updating.
 		if(hp<101){
 			HpTextMesh.GetComponent<TextMesh>().text = Mathf.Floor(hp) + "%";
-		}else{
+		}
+		if(hp>=100){
 			if(explode==1){
 				if(soundStatus != 0 && explodeSound == 1){
 					audio.clip = audioExplosdion;
