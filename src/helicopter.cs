@@ -42,7 +42,7 @@ public class helicopter : MonoBehaviour {
 		waveOneEnabled=0;
 		aboard.renderer.enabled=false;
 		// Scores reset only when the menu's Play set "newGame" to 0, so reloading the scene some
-		// other way keeps the run's totals.
+		// other way carries on with the run's totals from the prefs.
 		if(PlayerPrefs.GetInt("newGame")==0)
 		{
 			incrementSaved=1;
@@ -51,6 +51,13 @@ public class helicopter : MonoBehaviour {
 			totalSavedRecord=PlayerPrefs.GetInt("TOTALcitizenSaved");
 			PlayerPrefs.SetInt("newGame",1);
 			PlayerPrefs.SetInt("CURRENTcitizenSaved",0);
+		}
+		else
+		{
+			incrementSaved=1;
+			totalSaved=PlayerPrefs.GetInt("CURRENTcitizenSaved");
+			previousHighestSaved=PlayerPrefs.GetInt("citizenSaved");
+			totalSavedRecord=PlayerPrefs.GetInt("TOTALcitizenSaved")-totalSaved;
 		}
 		// The helicopter stays still and silent for the first 30 seconds.
 		StartCoroutine(startGameHeli(30));
