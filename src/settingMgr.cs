@@ -16,8 +16,8 @@ public virtual void Awake(){
 		// Same ratio and the same band order as the score screen, but each band here uses a
 		// slightly different platform width.
 		aspectValue = (((float)Screen.width)*1)/((float)Screen.height);
-		// soundStatus and sound both read the "sound" key. Only sound is updated on screen, so the
-		// back-button click still follows the value read at Awake.
+		// soundStatus and sound both read the "sound" key. The sound toggle keeps soundStatus
+		// current, so the clicks follow the value shown on screen.
 		soundStatus = PlayerPrefs.GetInt("sound");
 		music = PlayerPrefs.GetInt("music");
 		sound = PlayerPrefs.GetInt("sound");
@@ -122,10 +122,11 @@ public virtual void Update(){
 						}
 						
 						if(hit.collider.gameObject.tag=="music"){
-							// The click plays whatever the sound setting is, unlike the back
-							// button.
+							// The click follows the sound setting, like the back button's.
+							if(soundStatus != 0){
 							audio.clip = audioPause;
 							audio.Play();							
+							}
 							
 							// The value is read again from PlayerPrefs rather than from the music
 							// field, so the field goes stale after the first toggle. A stored
@@ -161,12 +162,14 @@ public virtual void Update(){
 							
 							if(PlayerPrefs.GetInt("sound") == 0){
 								PlayerPrefs.SetInt("sound",1);
+								soundStatus = 1;
 										
 								SoundOn.SetActive(true);
 								SoundOff.SetActive(false);
 								
 							}else if(PlayerPrefs.GetInt("sound") == 1){
 								PlayerPrefs.SetInt("sound", 0);
+								soundStatus = 0;
 								
 								SoundOn.SetActive(false);
 								SoundOff.SetActive(true);								

@@ -176,10 +176,13 @@ public class soundMgr : MonoBehaviour
 					{
 						if(hit.collider.gameObject.tag == "musicButton")// mute/unmute the music
 						{
-							// The click sound plays whatever the saved sound setting is, because
-							// this toggle is itself the sound control.
+							// The click sound follows the sound setting; this toggle is the music
+							// control.
+							if(sound != 0)
+							{
 							audio.clip = settingButtonSound;
 							audio.Play();
+							}
 							if(music == 1)
 							{
 								PlayerPrefs.SetInt("music", 0);
