@@ -140,6 +140,10 @@ public class PlayTests : Session
 		Assert.Equal(120, PlayerPrefs.GetInt("TOTALcitizenSaved"));
 		Assert.Equal(20, PlayerPrefs.GetInt("citizenSaved"));
 		Assert.Equal("20 rescued", Get<TextMesh>("SavedText").text);
+		Run("load playScene", "set SpawnAnt1 enabled false", "wait 47");
+		Assert.Equal(30, PlayerPrefs.GetInt("CURRENTcitizenSaved"));
+		Assert.Equal(130, PlayerPrefs.GetInt("TOTALcitizenSaved"));
+		Assert.Equal(30, PlayerPrefs.GetInt("citizenSaved"));
 	}
 
 	static int Flag(Component ant, string prefix)
@@ -173,6 +177,10 @@ public class PlayTests : Session
 		}
 		Assert.Equal(8, waypointLeg.Count);
 		Assert.True(Get<smasher>("smasher").hp > 0);
+		foreach (Component ant in ants)
+			ant.collider.enabled = false;
+		Run("wait 0.1");
+		Assert.Equal(12, Host.Objects().Count(go => go.name == "spiderDeath(Clone)"));
 	}
 
 	[Fact]
@@ -206,7 +214,7 @@ public class PlayTests : Session
 	[InlineData(0)]
 	public void LoomAndExplosionSoundOnlyWithSoundOn(int sound)
 	{
-		Run("pref sound " + sound, "load playScene", "wait 0.02", "set smasher hp 101", "wait 0.04");
+		Run("pref sound " + sound, "load playScene", "wait 0.02", "set smasher hp 100", "wait 0.04");
 		Assert.Equal(sound == 1, Get<AudioSource>("theLoomSound").isPlaying);
 		Assert.Equal(sound == 1, Get<AudioSource>("explosion(Clone)").isPlaying);
 		Assert.Equal(sound == 1, Get<AudioSource>("smasher").isPlaying);
