@@ -104,12 +104,12 @@ public class CashFontDisplay : MonoBehaviour
 		{
 			frame = tenMillions;
 		}
-		Vector2 size = new Vector2(1f / (float)columnSize, 1f / (float)rowSize);
+		Vector2 size = new Vector2(1f / columnSize, 1f / rowSize);
 		int column = frame % columnSize;
 		int row = frame / columnSize;
 		// UV y counts from the bottom edge, so row 0 sits at the top. Digit 3 on a 10 by 1 sheet
 		// gives offset (0.3, 0).
-		Vector2 offset = new Vector2(((float)column + colFrameStart) * size.x, 1f - size.y - ((float)row + rowFrameStart) * size.y);
+		Vector2 offset = new Vector2((column + colFrameStart) * size.x, 1f - size.y - (row + rowFrameStart) * size.y);
 		spriteObject.GetComponent<Renderer>().material.mainTextureOffset = offset;
 		spriteObject.GetComponent<Renderer>().material.mainTextureScale = size;
 	}
@@ -118,7 +118,7 @@ public class CashFontDisplay : MonoBehaviour
 	{
 		// playTime is copied from cash only at the end, so the digits drawn this frame show last
 		// frame's cash. The visibility checks below use the current value.
-		maxCashNumberPlayScene = ((Game2_Player)player.GetComponent(typeof(Game2_Player))).cash;
+		maxCashNumberPlayScene = player.GetComponent<Game2_Player>().cash;
 		if (aniFont1 != null)
 		{
 			aniSprite(aniFont1, 10, 1, 0, 0, 10, "font1");
@@ -220,7 +220,7 @@ public class CashFontDisplay : MonoBehaviour
 		if (playTimeEnabled && countDownEnabled)
 		{
 			// The int to float copy is exact only up to 16,777,216.
-			playTime = (float)maxCashNumberPlayScene;
+			playTime = maxCashNumberPlayScene;
 		}
 	}
 }

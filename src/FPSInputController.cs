@@ -8,7 +8,7 @@ public class FPSInputController : MonoBehaviour
 	private CharacterMotor motor;
 	public virtual void Awake()
 	{
-		motor = GetComponent(typeof(CharacterMotor)) as CharacterMotor;
+		motor = GetComponent<CharacterMotor>();
 	}
 	
 

@@ -40,9 +40,9 @@ public class FireAntDirectToBase : MonoBehaviour
 		
 		// Speed is reread from speedMgr every frame, so a change there affects ants already
 		// walking.
-		moveAntSpeed=((speedMgr)speedObject.GetComponent(typeof(speedMgr))).speedAnt;
+		moveAntSpeed=speedObject.GetComponent<speedMgr>().speedAnt;
 		
-		if(((smasher)smasherObject.GetComponent(typeof(smasher))).gameOver==1){
+		if(smasherObject.GetComponent<smasher>().gameOver==1){
 			audio.clip=audioAttack;
 			audio.Stop();
 		}
@@ -51,7 +51,7 @@ public class FireAntDirectToBase : MonoBehaviour
 		// A disabled collider marks death, so the walk branch also needs the collider enabled.
 		if(this.attackBase!=1 && transform.collider.enabled==loc11){
 			transform.Translate(Vector3.forward * Time.deltaTime * this.moveAntSpeed );
-			((AnimationState)this.transform.Find("Fire Ant FBX").animation["fireant_walk"]).speed = this.animationAntSpeed;
+			this.transform.Find("Fire Ant FBX").animation["fireant_walk"].speed = this.animationAntSpeed;
 			this.transform.Find("Fire Ant FBX").animation.Play("fireant_walk");
 		}else if(!transform.collider.enabled){
 			audio.clip=audioAttack;
@@ -60,13 +60,13 @@ public class FireAntDirectToBase : MonoBehaviour
 			// one destroy coroutine, which keeps running while the script is off.
 			Instantiate(spiderDeath, this.transform.position, this.transform.rotation);
 			transform.Translate(Vector3.left * Time.deltaTime * 0 );
-			((AnimationState)this.transform.Find("Fire Ant FBX").animation["fireant_death"]).speed = this.animationAntSpeed;
+			this.transform.Find("Fire Ant FBX").animation["fireant_death"].speed = this.animationAntSpeed;
 			this.transform.Find("Fire Ant FBX").animation.Play("fireant_death");
 			StartCoroutine(Destroy(1));
 			enabled = false;
 		}else{
 			transform.Translate(Vector3.left * Time.deltaTime * 0 );
-			((AnimationState)this.transform.Find("Fire Ant FBX").animation["fireant_attack"]).speed = this.animationAntSpeed;
+			this.transform.Find("Fire Ant FBX").animation["fireant_attack"].speed = this.animationAntSpeed;
 			this.transform.Find("Fire Ant FBX").animation.Play("fireant_attack");
 			// Counts up with frame time and hits once it passes attackSpeed: with 0.3, about one
 			// 0.5 hit every 0.3 s plus one frame.
@@ -74,7 +74,7 @@ public class FireAntDirectToBase : MonoBehaviour
 				tmpAttackSpeed+=1 * Time.deltaTime;
 			}else{
 				tmpAttackSpeed=0;
-				((smasher)smasherObject.GetComponent(typeof(smasher))).Hit(this.damage);
+				smasherObject.GetComponent<smasher>().Hit(this.damage);
 			}
 		}
 		

@@ -57,9 +57,9 @@ public class FireAntToLocation7 : MonoBehaviour
 	{
 		bool loc11=true;
 		
-		moveAntSpeed=((speedMgr)speedObject.GetComponent(typeof(speedMgr))).speedAnt;
+		moveAntSpeed=speedObject.GetComponent<speedMgr>().speedAnt;
 		
-		if(((smasher)smasherObject.GetComponent(typeof(smasher))).gameOver==1){
+		if(smasherObject.GetComponent<smasher>().gameOver==1){
 			audio.clip=audioAttack;
 			audio.Stop();
 		}
@@ -76,7 +76,7 @@ public class FireAntToLocation7 : MonoBehaviour
 		// A disabled collider marks death, so the walk branch also needs the collider enabled.
 		if(this.attackBase!=1 && transform.collider.enabled==loc11){
 			transform.Translate(Vector3.forward * Time.deltaTime * this.moveAntSpeed );
-			((AnimationState)this.transform.Find("Fire Ant FBX").animation["fireant_walk"]).speed = this.animationAntSpeed;
+			this.transform.Find("Fire Ant FBX").animation["fireant_walk"].speed = this.animationAntSpeed;
 			this.transform.Find("Fire Ant FBX").animation.Play("fireant_walk");
 		}else if(!transform.collider.enabled){
 			audio.clip=audioAttack;
@@ -85,13 +85,13 @@ public class FireAntToLocation7 : MonoBehaviour
 			// one destroy coroutine, which keeps running while the script is off.
 			Instantiate(spiderDeath, this.transform.position, this.transform.rotation);
 			transform.Translate(Vector3.left * Time.deltaTime * 0 );
-			((AnimationState)this.transform.Find("Fire Ant FBX").animation["fireant_death"]).speed = this.animationAntSpeed;
+			this.transform.Find("Fire Ant FBX").animation["fireant_death"].speed = this.animationAntSpeed;
 			this.transform.Find("Fire Ant FBX").animation.Play("fireant_death");
 			StartCoroutine(Destroy(1));
 			enabled = false;
 		}else{
 			transform.Translate(Vector3.left * Time.deltaTime * 0 );
-			((AnimationState)this.transform.Find("Fire Ant FBX").animation["fireant_attack"]).speed = this.animationAntSpeed;
+			this.transform.Find("Fire Ant FBX").animation["fireant_attack"].speed = this.animationAntSpeed;
 			this.transform.Find("Fire Ant FBX").animation.Play("fireant_attack");
 			// Counts up with frame time and hits once it passes attackSpeed: with 0.3, about one
 			// 0.5 hit every 0.3 s plus one frame.
@@ -99,7 +99,7 @@ public class FireAntToLocation7 : MonoBehaviour
 				tmpAttackSpeed+=1 * Time.deltaTime;
 			}else{
 				tmpAttackSpeed=0;
-				((smasher)smasherObject.GetComponent(typeof(smasher))).Hit(this.damage);
+				smasherObject.GetComponent<smasher>().Hit(this.damage);
 			}
 		}
 		

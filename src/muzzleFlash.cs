@@ -22,7 +22,7 @@ public class muzzleFlash : MonoBehaviour
 	{
 		destroyTime = Time.time + UnityEngine.Random.Range(minLife, maxLife);
 		// Integer Range excludes 3, so the roll is 0, 90 or 180 degrees.
-		angle = 90f * Mathf.Round((float)UnityEngine.Random.Range(0, 3));
+		angle = 90f * Mathf.Round(UnityEngine.Random.Range(0, 3));
 	}
 
 	public virtual void Update()

@@ -14,9 +14,9 @@ public GameObject platform;
 /// launch shows zero records and treats sound as off.
 /// </summary>
 public virtual void Awake(){
-		// Width over height, e.g. 1280x720 gives 1.777. The multiply by 1 has no effect; the float
-		// casts keep the division from truncating.
-		aspectValue = (((float)Screen.width)*1)/((float)Screen.height);
+		// Width over height, e.g. 1280x720 gives 1.777. The float cast keeps the division from
+		// truncating.
+		aspectValue = (float)Screen.width / Screen.height;
 		highest = PlayerPrefs.GetInt("citizenSaved");
 		totalCtz = PlayerPrefs.GetInt("TOTALcitizenSaved");
 		soundStatus = PlayerPrefs.GetInt("sound");

@@ -15,7 +15,7 @@ public GameObject platform;
 public virtual void Awake(){
 		// Same ratio and the same band order as the score screen, but each band here uses a
 		// slightly different platform width.
-		aspectValue = (((float)Screen.width)*1)/((float)Screen.height);
+		aspectValue = (float)Screen.width / Screen.height;
 		// soundStatus and sound both read the "sound" key. The sound toggle keeps soundStatus
 		// current, so the clicks follow the value shown on screen.
 		soundStatus = PlayerPrefs.GetInt("sound");

@@ -10,7 +10,7 @@ public class smasher : MonoBehaviour {
 	public GameObject platform;
 
 public virtual void Awake(){
-		aspectValue = (((float)Screen.width)*1)/((float)Screen.height);
+		aspectValue = (float)Screen.width / Screen.height;
 		soundStatus = PlayerPrefs.GetInt("sound");
 	}
 

@@ -16,7 +16,7 @@ public class speedMgr : MonoBehaviour {
 	
 	// Update is called once per frame
 	public virtual void Update () {
-		stage = ((spawnPositionOne)spawnerObject.GetComponent (typeof(spawnPositionOne))).waveEnabled; 
+		stage = spawnerObject.GetComponent<spawnPositionOne>().waveEnabled; 
 		
 		
 		

@@ -107,10 +107,10 @@ public class timeController : MonoBehaviour
 		{
 			frame = tenMillions;
 		}
-		Vector2 size = new Vector2(1f / (float)columnSize, 1f / (float)rowSize);
+		Vector2 size = new Vector2(1f / columnSize, 1f / rowSize);
 		int column = frame % columnSize;
 		int row = frame / columnSize;
-		Vector2 offset = new Vector2(((float)column + colFrameStart) * size.x, 1f - size.y - ((float)row + rowFrameStart) * size.y);
+		Vector2 offset = new Vector2((column + colFrameStart) * size.x, 1f - size.y - (row + rowFrameStart) * size.y);
 		spriteObject.GetComponent<Renderer>().material.mainTextureOffset = offset;
 		spriteObject.GetComponent<Renderer>().material.mainTextureScale = size;
 	}
@@ -217,15 +217,15 @@ public class timeController : MonoBehaviour
 		}
 		if (playTimeEnabled && countDownEnabled)
 		{
-			playTime = countDownDelay + countTimetime * (float)speedTime + countDownAmount + continueTimeDown;
+			playTime = countDownDelay + countTimetime * speedTime + countDownAmount + continueTimeDown;
 		}
 		// This runs after the increment, so any overshoot is clamped to the exact total. The count
 		// stays stopped because nothing here sets the flags back.
-		if (playTime >= (float)maxCashNumber)
+		if (playTime >= maxCashNumber)
 		{
 			playTimeEnabled = false;
 			countDownEnabled = false;
-			playTime = (float)maxCashNumber;
+			playTime = maxCashNumber;
 		}
 	}
 }

@@ -107,10 +107,10 @@ public class timeControllerBonus : MonoBehaviour
 		{
 			frame = tenMillions;
 		}
-		Vector2 size = new Vector2(1f / (float)columnSize, 1f / (float)rowSize);
+		Vector2 size = new Vector2(1f / columnSize, 1f / rowSize);
 		int column = frame % columnSize;
 		int row = frame / columnSize;
-		Vector2 offset = new Vector2(((float)column + colFrameStart) * size.x, 1f - size.y - ((float)row + rowFrameStart) * size.y);
+		Vector2 offset = new Vector2((column + colFrameStart) * size.x, 1f - size.y - (row + rowFrameStart) * size.y);
 		spriteObject.GetComponent<Renderer>().material.mainTextureOffset = offset;
 		spriteObject.GetComponent<Renderer>().material.mainTextureScale = size;
 	}
@@ -217,15 +217,15 @@ public class timeControllerBonus : MonoBehaviour
 		}
 		if (playTimeEnabled && countDownEnabled)
 		{
-			playTime = countDownDelay + countTimetime * (float)speedTime + countDownAmount + continueTimeDown;
+			playTime = countDownDelay + countTimetime * speedTime + countDownAmount + continueTimeDown;
 		}
 		// This comes after the increment, so the final shown value equals the saved total exactly.
 		// Once both flags are cleared here, nothing in this class re-enables counting.
-		if (playTime >= (float)maxCashNumberBonus)
+		if (playTime >= maxCashNumberBonus)
 		{
 			playTimeEnabled = false;
 			countDownEnabled = false;
-			playTime = (float)maxCashNumberBonus;
+			playTime = maxCashNumberBonus;
 		}
 	}
 }

@@ -106,11 +106,11 @@ public class timeControllerMarket : MonoBehaviour
 		{
 			frame = tenMillions;
 		}
-		Vector2 size = new Vector2(1f / (float)columnSize, 1f / (float)rowSize);
+		Vector2 size = new Vector2(1f / columnSize, 1f / rowSize);
 		int column = frame % columnSize;
 		int row = frame / columnSize;
 		// Row 0 is at the top because UV y counts from the bottom edge.
-		Vector2 offset = new Vector2(((float)column + colFrameStart) * size.x, 1f - size.y - ((float)row + rowFrameStart) * size.y);
+		Vector2 offset = new Vector2((column + colFrameStart) * size.x, 1f - size.y - (row + rowFrameStart) * size.y);
 		spriteObject.GetComponent<Renderer>().material.mainTextureOffset = offset;
 		spriteObject.GetComponent<Renderer>().material.mainTextureScale = size;
 	}
@@ -222,7 +222,7 @@ public class timeControllerMarket : MonoBehaviour
 		{
 			// Clearing either flag freezes the digits at the last copied total, while visibility
 			// keeps following totalCash.
-			playTime = (float)totalCash;
+			playTime = totalCash;
 		}
 	}
 }
