@@ -37,8 +37,6 @@ public class FireAntBaseOnly : MonoBehaviour
 	}
 	void Update ()
 	{
-		bool loc11=true;
-		
 		// Speed is reread from speedMgr every frame, so a change there affects ants already
 		// walking.
 		moveAntSpeed=speedObject.GetComponent<speedMgr>().speedAnt;
@@ -50,7 +48,7 @@ public class FireAntBaseOnly : MonoBehaviour
 		transform.rotation=Quaternion.LookRotation(objBase.position - transform.position);
 		
 		// A disabled collider marks death, so the walk branch also needs the collider enabled.
-		if(this.attackBase!=1 && transform.collider.enabled==loc11){
+		if(this.attackBase!=1 && transform.collider.enabled){
 			transform.Translate(Vector3.forward * Time.deltaTime * this.moveAntSpeed );
 			this.transform.Find("Fire Ant FBX").animation["fireant_walk"].speed = this.animationAntSpeed;
 			this.transform.Find("Fire Ant FBX").animation.Play("fireant_walk");

@@ -48,8 +48,6 @@ public class FireAntDirectBase : MonoBehaviour
 	}
 	
 	public void Update () {
-		bool move = true;
-		
 		moveAntSpeed = speedObject.GetComponent<speedMgr>().speedAnt;
 
 		if(smasherObject.GetComponent<smasher>().gameOver == 1)
@@ -63,7 +61,7 @@ public class FireAntDirectBase : MonoBehaviour
 		
 		// A disabled collider means the ant is dead. It walks only while it is alive and not yet
 		// attacking.
-		if ((attackBase != 1) && (transform.collider.enabled == move))
+		if ((attackBase != 1) && transform.collider.enabled)
 		{
 			transform.Translate(Vector3.forward * Time.deltaTime * moveAntSpeed);
 			transform.Find("Fire Ant FBX").animation["fireant_walk"].speed = animationAntSpeed;

@@ -36,8 +36,6 @@ public class FireAntDirectToBase : MonoBehaviour
 	}
 	void Update ()
 	{
-		bool loc11=true;
-		
 		// Speed is reread from speedMgr every frame, so a change there affects ants already
 		// walking.
 		moveAntSpeed=speedObject.GetComponent<speedMgr>().speedAnt;
@@ -49,7 +47,7 @@ public class FireAntDirectToBase : MonoBehaviour
 		transform.rotation=Quaternion.LookRotation(objBase.position - transform.position);
 		
 		// A disabled collider marks death, so the walk branch also needs the collider enabled.
-		if(this.attackBase!=1 && transform.collider.enabled==loc11){
+		if(this.attackBase!=1 && transform.collider.enabled){
 			transform.Translate(Vector3.forward * Time.deltaTime * this.moveAntSpeed );
 			this.transform.Find("Fire Ant FBX").animation["fireant_walk"].speed = this.animationAntSpeed;
 			this.transform.Find("Fire Ant FBX").animation.Play("fireant_walk");

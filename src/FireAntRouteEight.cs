@@ -72,7 +72,6 @@ public class FireAntRouteEight : MonoBehaviour
 	}
 	
 	public void Update () {
-		bool move = true;	
 		// This is read every frame, so a change to the shared ant speed takes effect at once.
 		moveAntSpeed = speedObject.GetComponent<speedMgr>().speedAnt;
 
@@ -91,7 +90,7 @@ public class FireAntRouteEight : MonoBehaviour
 			transform.rotation = Quaternion.LookRotation(@base.position - transform.position);
 		
 		// A disabled collider marks the ant as dead. Only an enabled, not-attacking ant walks.
-		if ((attackBase != 1) && (transform.collider.enabled == move))
+		if ((attackBase != 1) && transform.collider.enabled)
 		{
 			transform.Translate(Vector3.forward * Time.deltaTime * moveAntSpeed);
 			transform.Find("Fire Ant FBX").animation["fireant_walk"].speed = animationAntSpeed;

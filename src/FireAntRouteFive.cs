@@ -70,7 +70,6 @@ public class FireAntRouteFive : MonoBehaviour
 	}
 	
 	public void Update () {
-		bool move = true;	
 		// The speed is re-read each frame, so changes to the shared ant speed apply straight away.
 		moveAntSpeed = speedObject.GetComponent<speedMgr>().speedAnt;
 
@@ -90,7 +89,7 @@ public class FireAntRouteFive : MonoBehaviour
 		
 		// An enabled collider means the ant is alive. It walks only while it is alive and not
 		// attacking.
-		if ((attackBase != 1) && (transform.collider.enabled == move))
+		if ((attackBase != 1) && transform.collider.enabled)
 		{
 			transform.Translate(Vector3.forward * Time.deltaTime * moveAntSpeed);
 			transform.Find("Fire Ant FBX").animation["fireant_walk"].speed = animationAntSpeed;

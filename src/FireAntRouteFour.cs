@@ -70,7 +70,6 @@ public class FireAntRouteFour : MonoBehaviour
 	}
 	
 	public void Update () {
-		bool move = true;	
 		// The ant speed is pulled every frame, so speed changes take effect immediately.
 		moveAntSpeed = speedObject.GetComponent<speedMgr>().speedAnt;
 
@@ -90,7 +89,7 @@ public class FireAntRouteFour : MonoBehaviour
 		
 		// A disabled collider is treated as death. Walking needs an enabled collider and no attack
 		// in progress.
-		if ((attackBase != 1) && (transform.collider.enabled == move))
+		if ((attackBase != 1) && transform.collider.enabled)
 		{
 			transform.Translate(Vector3.forward * Time.deltaTime * moveAntSpeed);
 			transform.Find("Fire Ant FBX").animation["fireant_walk"].speed = animationAntSpeed;

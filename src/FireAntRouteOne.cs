@@ -70,7 +70,6 @@ public class FireAntRouteOne : MonoBehaviour
 	}
 	
 	public void Update () {
-		bool move = true;	
 		// The ant speed is refreshed each frame, so global speed changes apply immediately.
 		moveAntSpeed = speedObject.GetComponent<speedMgr>().speedAnt;
 
@@ -90,7 +89,7 @@ public class FireAntRouteOne : MonoBehaviour
 		
 		// Movement needs both no attack and an enabled collider. A disabled collider is treated as
 		// death.
-		if ((attackBase != 1) && (transform.collider.enabled == move))
+		if ((attackBase != 1) && transform.collider.enabled)
 		{
 			transform.Translate(Vector3.forward * Time.deltaTime * moveAntSpeed);
 			transform.Find("Fire Ant FBX").animation["fireant_walk"].speed = animationAntSpeed;

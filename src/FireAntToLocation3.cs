@@ -55,8 +55,6 @@ public class FireAntToLocation3 : MonoBehaviour
 	}
 	void Update ()
 	{
-		bool loc11=true;
-		
 		moveAntSpeed=speedObject.GetComponent<speedMgr>().speedAnt;
 		
 		if(smasherObject.GetComponent<smasher>().gameOver==1){
@@ -74,7 +72,7 @@ public class FireAntToLocation3 : MonoBehaviour
 		}
 		
 		// A disabled collider marks death, so the walk branch also needs the collider enabled.
-		if(this.attackBase!=1 && transform.collider.enabled==loc11){
+		if(this.attackBase!=1 && transform.collider.enabled){
 			transform.Translate(Vector3.forward * Time.deltaTime * this.moveAntSpeed );
 			this.transform.Find("Fire Ant FBX").animation["fireant_walk"].speed = this.animationAntSpeed;
 			this.transform.Find("Fire Ant FBX").animation.Play("fireant_walk");

@@ -87,15 +87,7 @@ public class helicopter : MonoBehaviour {
 			if(transform.position.x>=17)
 			{
 				stopTemp=1;
-				Vector3 position=transform.position;
-				position.x=-15.99852f;
-				transform.position=position;
-				position=transform.position;
-				position.y=0.3672581f;
-				transform.position=position;
-				position=transform.position;
-				position.z=0.5879644f;
-				transform.position=position;
+				transform.position=new Vector3(-15.99852f,0.3672581f,0.5879644f);
 				StartCoroutine(nextRoundTimeHelicopter(15));
 			}
 		}

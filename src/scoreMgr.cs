@@ -29,53 +29,44 @@ public virtual void Start(){
 		
 		//BACKGROUND
 		if(aspectValue >= 1.8550725f){
-			float temp = 24.34053f;
-			Vector3 tempVec = platform.transform.localScale;
-			tempVec.x = temp;
-			platform.transform.localScale = tempVec;
+			Vector3 scale = platform.transform.localScale;
+			scale.x = 24.34053f;
+			platform.transform.localScale = scale;
 		}else if(aspectValue >= 1.58f && aspectValue < 1.62f){
-			float temp = 21.06195f;
-			Vector3 tempVec = platform.transform.localScale;
-			tempVec.x = temp;
-			platform.transform.localScale = tempVec;
+			Vector3 scale = platform.transform.localScale;
+			scale.x = 21.06195f;
+			platform.transform.localScale = scale;
 		}else if(aspectValue >= 1.7f && aspectValue < 1.8f){
 			// 1024x600 gives 1.7067, inside this band, but gets its own width.
 			if(Screen.width==1024 && Screen.height==600){
-				float temp = 22.30475f;
-				Vector3 tempVec = platform.transform.localScale;
-				tempVec.x = temp;
-				platform.transform.localScale = tempVec;
+				Vector3 scale = platform.transform.localScale;
+				scale.x = 22.30475f;
+				platform.transform.localScale = scale;
 			}else{
-				float temp = 23.17479f;
-				Vector3 tempVec = platform.transform.localScale;
-				tempVec.x = temp;
-				platform.transform.localScale = tempVec;
+				Vector3 scale = platform.transform.localScale;
+				scale.x = 23.17479f;
+				platform.transform.localScale = scale;
 			}
 		}else if(aspectValue >= 1.2f && aspectValue < 1.28f){
-			float temp = 16.50279f;
-			Vector3 tempVec = platform.transform.localScale;
-			tempVec.x = temp;
-			platform.transform.localScale = tempVec;		
+			Vector3 scale = platform.transform.localScale;
+			scale.x = 16.50279f;
+			platform.transform.localScale = scale;		
 		}else if(aspectValue >= 1.63f && aspectValue < 1.7f){
-			float temp = 21.88275f;
-			Vector3 tempVec = platform.transform.localScale;
-			tempVec.x = temp;
-			platform.transform.localScale = tempVec;
+			Vector3 scale = platform.transform.localScale;
+			scale.x = 21.88275f;
+			platform.transform.localScale = scale;
 		}else if(aspectValue >= 1.28f && aspectValue < 1.4f){
-			float temp = 17.5967f;
-			Vector3 tempVec = platform.transform.localScale;
-			tempVec.x = temp;
-			platform.transform.localScale = tempVec;
+			Vector3 scale = platform.transform.localScale;
+			scale.x = 17.5967f;
+			platform.transform.localScale = scale;
 		}else if(aspectValue >= 1.48f && aspectValue < 1.58f){
-			float temp = 19.5512f;
-			Vector3 tempVec = platform.transform.localScale;
-			tempVec.x = temp;
-			platform.transform.localScale = tempVec;
+			Vector3 scale = platform.transform.localScale;
+			scale.x = 19.5512f;
+			platform.transform.localScale = scale;
 		}else{
-			float temp = 21.88275f;
-			Vector3 tempVec = platform.transform.localScale;
-			tempVec.x = temp;
-			platform.transform.localScale = tempVec;
+			Vector3 scale = platform.transform.localScale;
+			scale.x = 21.88275f;
+			platform.transform.localScale = scale;
 		}
 		
 		// Clears the loading lock so taps are handled again after returning to this scene.

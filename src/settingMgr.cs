@@ -29,52 +29,43 @@ public virtual void Start(){
 		
 		//BACKGROUND
 		if(aspectValue >= 1.8550725f){
-			float temp = 24.45924f;
-			Vector3 tempVec = platform.transform.localScale;
-			tempVec.x = temp;
-			platform.transform.localScale = tempVec;
+			Vector3 scale = platform.transform.localScale;
+			scale.x = 24.45924f;
+			platform.transform.localScale = scale;
 		}else if(aspectValue >= 1.58f && aspectValue < 1.62f){
-			float temp = 21.06767f;
-			Vector3 tempVec = platform.transform.localScale;
-			tempVec.x = temp;
-			platform.transform.localScale = tempVec;
+			Vector3 scale = platform.transform.localScale;
+			scale.x = 21.06767f;
+			platform.transform.localScale = scale;
 		}else if(aspectValue >= 1.7f && aspectValue < 1.8f){
 			if(Screen.width==1024 && Screen.height==600){
-				float temp = 22.30918f;
-				Vector3 tempVec = platform.transform.localScale;
-				tempVec.x = temp;
-				platform.transform.localScale = tempVec;
+				Vector3 scale = platform.transform.localScale;
+				scale.x = 22.30918f;
+				platform.transform.localScale = scale;
 			}else{
-				float temp = 23.17834f;
-				Vector3 tempVec = platform.transform.localScale;
-				tempVec.x = temp;
-				platform.transform.localScale = tempVec;
+				Vector3 scale = platform.transform.localScale;
+				scale.x = 23.17834f;
+				platform.transform.localScale = scale;
 			}
 		}else if(aspectValue >= 1.2f && aspectValue < 1.28f){
-			float temp = 16.59471f;
-			Vector3 tempVec = platform.transform.localScale;
-			tempVec.x = temp;
-			platform.transform.localScale = tempVec;		
+			Vector3 scale = platform.transform.localScale;
+			scale.x = 16.59471f;
+			platform.transform.localScale = scale;		
 		}else if(aspectValue >= 1.63f && aspectValue < 1.7f){
-			float temp = 21.97208f;
-			Vector3 tempVec = platform.transform.localScale;
-			tempVec.x = temp;
-			platform.transform.localScale = tempVec;
+			Vector3 scale = platform.transform.localScale;
+			scale.x = 21.97208f;
+			platform.transform.localScale = scale;
 		}else if(aspectValue >= 1.28f && aspectValue < 1.4f){
-			float temp = 17.56781f;
-			Vector3 tempVec = platform.transform.localScale;
-			tempVec.x = temp;
-			platform.transform.localScale = tempVec;
+			Vector3 scale = platform.transform.localScale;
+			scale.x = 17.56781f;
+			platform.transform.localScale = scale;
 		}else if(aspectValue >= 1.48f && aspectValue < 1.58f){
-			float temp = 19.52286f;
-			Vector3 tempVec = platform.transform.localScale;
-			tempVec.x = temp;
-			platform.transform.localScale = tempVec;
+			Vector3 scale = platform.transform.localScale;
+			scale.x = 19.52286f;
+			platform.transform.localScale = scale;
 		}else{
-			float temp = 21.97208f;
-			Vector3 tempVec = platform.transform.localScale;
-			tempVec.x = temp;
-			platform.transform.localScale = tempVec;
+			Vector3 scale = platform.transform.localScale;
+			scale.x = 21.97208f;
+			platform.transform.localScale = scale;
 		}
 		
 		// Any stored value other than 0 shows the On state, including a missing key read as 0

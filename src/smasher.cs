@@ -21,52 +21,43 @@ public virtual void Start(){
 		
 		//BACKGROUND
 		if(aspectValue >= 1.8550725f){
-			float temp = 28.44944f;
-			Vector3 tempVec = platform.transform.localScale;
-			tempVec.x = temp;
-			platform.transform.localScale = tempVec;
+			Vector3 scale = platform.transform.localScale;
+			scale.x = 28.44944f;
+			platform.transform.localScale = scale;
 		}else if(aspectValue >= 1.58f && aspectValue < 1.62f){
-			float temp = 24.56774f;
-			Vector3 tempVec = platform.transform.localScale;
-			tempVec.x = temp;
-			platform.transform.localScale = tempVec;
+			Vector3 scale = platform.transform.localScale;
+			scale.x = 24.56774f;
+			platform.transform.localScale = scale;
 		}else if(aspectValue >= 1.7f && aspectValue < 1.8f){
 			if(Screen.width==1024 && Screen.height==600){
-				float temp = 26.3489f;
-				Vector3 tempVec = platform.transform.localScale;
-				tempVec.x = temp;
-				platform.transform.localScale = tempVec;
+				Vector3 scale = platform.transform.localScale;
+				scale.x = 26.3489f;
+				platform.transform.localScale = scale;
 			}else{
-				float temp = 27.02451f;
-				Vector3 tempVec = platform.transform.localScale;
-				tempVec.x = temp;
-				platform.transform.localScale = tempVec;
+				Vector3 scale = platform.transform.localScale;
+				scale.x = 27.02451f;
+				platform.transform.localScale = scale;
 			}
 		}else if(aspectValue >= 1.2f && aspectValue < 1.28f){
-			float temp = 19.29135f;
-			Vector3 tempVec = platform.transform.localScale;
-			tempVec.x = temp;
-			platform.transform.localScale = tempVec;		
+			Vector3 scale = platform.transform.localScale;
+			scale.x = 19.29135f;
+			platform.transform.localScale = scale;		
 		}else if(aspectValue >= 1.63f && aspectValue < 1.7f){
-			float temp = 25.57697f;
-			Vector3 tempVec = platform.transform.localScale;
-			tempVec.x = temp;
-			platform.transform.localScale = tempVec;
+			Vector3 scale = platform.transform.localScale;
+			scale.x = 25.57697f;
+			platform.transform.localScale = scale;
 		}else if(aspectValue >= 1.28f && aspectValue < 1.4f){
-			float temp = 20.46158f;
-			Vector3 tempVec = platform.transform.localScale;
-			tempVec.x = temp;
-			platform.transform.localScale = tempVec;
+			Vector3 scale = platform.transform.localScale;
+			scale.x = 20.46158f;
+			platform.transform.localScale = scale;
 		}else if(aspectValue >= 1.48f && aspectValue < 1.58f){
-			float temp = 23.05529f;
-			Vector3 tempVec = platform.transform.localScale;
-			tempVec.x = temp;
-			platform.transform.localScale = tempVec;
+			Vector3 scale = platform.transform.localScale;
+			scale.x = 23.05529f;
+			platform.transform.localScale = scale;
 		}else{
-			float temp = 25.57697f;
-			Vector3 tempVec = platform.transform.localScale;
-			tempVec.x = temp;
-			platform.transform.localScale = tempVec;
+			Vector3 scale = platform.transform.localScale;
+			scale.x = 25.57697f;
+			platform.transform.localScale = scale;
 		}
 		
 		// One-shot flags: the explosion and its sound fire once when hp reaches 100.

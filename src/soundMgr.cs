@@ -68,93 +68,79 @@ public class soundMgr : MonoBehaviour
 		// screen; 16:10 (1.6) is in this band.
 		if (aspectValue >= 1.58f && aspectValue < 1.62f)
 		{
-			float temp1 = -8.52966f;
-			Vector3 tPos1 = backButtonSetting.transform.position;
-			tPos1.x = temp1;
-			backButtonSetting.transform.position = tPos1;
+			Vector3 backPosition = backButtonSetting.transform.position;
+			backPosition.x = -8.52966f;
+			backButtonSetting.transform.position = backPosition;
 
-			float temp3 = -1.375573f;
-			Vector3 tPos3 = loader.transform.position;
-			tPos3.x = temp3;
-			loader.transform.position = tPos3;
+			Vector3 loaderPosition = loader.transform.position;
+			loaderPosition.x = -1.375573f;
+			loader.transform.position = loaderPosition;
 		}
 
 		else if (aspectValue >= 1.7f && aspectValue < 1.8f)
 		{
-			float temp1 = -9.097088f;
-			Vector3 tPos1 = backButtonSetting.transform.position;
-			tPos1.x = temp1;
-			backButtonSetting.transform.position = tPos1;
+			Vector3 backPosition = backButtonSetting.transform.position;
+			backPosition.x = -9.097088f;
+			backButtonSetting.transform.position = backPosition;
 
-			float temp3 = -1.116576f;
-			Vector3 tPos3 = loader.transform.position;
-			tPos3.x = temp3;
-			loader.transform.position = tPos3;
+			Vector3 loaderPosition = loader.transform.position;
+			loaderPosition.x = -1.116576f;
+			loader.transform.position = loaderPosition;
 		}
 
 		else if (aspectValue >= 1.20f && aspectValue < 1.28f)
 		{
-			float temp1 = -6.464712f;
-			Vector3 tPos1 = backButtonSetting.transform.position;
-			tPos1.x = temp1;
-			backButtonSetting.transform.position = tPos1;
+			Vector3 backPosition = backButtonSetting.transform.position;
+			backPosition.x = -6.464712f;
+			backButtonSetting.transform.position = backPosition;
 
-			float temp3 = -1.116269f;
-			Vector3 tPos3 = loader.transform.position;
-			tPos3.x = temp3;
-			loader.transform.position = tPos3;
+			Vector3 loaderPosition = loader.transform.position;
+			loaderPosition.x = -1.116269f;
+			loader.transform.position = loaderPosition;
 		}
 
 		else if (aspectValue >= 1.63f && aspectValue < 1.7f)
 		{
-			float temp1 = -8.86307f;
-			Vector3 tPos1 = backButtonSetting.transform.position;
-			tPos1.x = temp1;
-			backButtonSetting.transform.position = tPos1;
+			Vector3 backPosition = backButtonSetting.transform.position;
+			backPosition.x = -8.86307f;
+			backButtonSetting.transform.position = backPosition;
 
-			float temp3 = -1.116269f;
-			Vector3 tPos3 = loader.transform.position;
-			tPos3.x = temp3;
-			loader.transform.position = tPos3;
+			Vector3 loaderPosition = loader.transform.position;
+			loaderPosition.x = -1.116269f;
+			loader.transform.position = loaderPosition;
 		}
 
 		else if (aspectValue >= 1.28f && aspectValue < 1.40f)
 		{
-			float temp1 = -6.931792f;
-			Vector3 tPos1 = backButtonSetting.transform.position;
-			tPos1.x = temp1;
-			backButtonSetting.transform.position = tPos1;
+			Vector3 backPosition = backButtonSetting.transform.position;
+			backPosition.x = -6.931792f;
+			backButtonSetting.transform.position = backPosition;
 
-			float temp3 = -1.116269f;
-			Vector3 tPos3 = loader.transform.position;
-			tPos3.x = temp3;
-			loader.transform.position = tPos3;
+			Vector3 loaderPosition = loader.transform.position;
+			loaderPosition.x = -1.116269f;
+			loader.transform.position = loaderPosition;
 		}
 
 		else if (aspectValue >= 1.48f && aspectValue < 1.58f)
 		{
-			float temp1 = -7.899602f;
-			Vector3 tPos1 = backButtonSetting.transform.position;
-			tPos1.x = temp1;
-			backButtonSetting.transform.position = tPos1;
+			Vector3 backPosition = backButtonSetting.transform.position;
+			backPosition.x = -7.899602f;
+			backButtonSetting.transform.position = backPosition;
 
-			float temp3 = -1.090281f;
-			Vector3 tPos3 = loader.transform.position;
-			tPos3.x = temp3;
-			loader.transform.position = tPos3;
+			Vector3 loaderPosition = loader.transform.position;
+			loaderPosition.x = -1.090281f;
+			loader.transform.position = loaderPosition;
 		}
 
 		else
 		{
-			float temp1 = -8.86307f;
-			Vector3 tPos1 = backButtonSetting.transform.position;
-			tPos1.x = temp1;
-			backButtonSetting.transform.position = tPos1;
+			Vector3 backPosition = backButtonSetting.transform.position;
+			backPosition.x = -8.86307f;
+			backButtonSetting.transform.position = backPosition;
 
-			float temp3 = -1.116269f;
-			Vector3 tPos3 = loader.transform.position;
-			tPos3.x = temp3;
-			loader.transform.position = tPos3;
+			Vector3 loaderPosition = loader.transform.position;
+			loaderPosition.x = -1.116269f;
+			loader.transform.position = loaderPosition;
 		}
 	}
 
