@@ -14,7 +14,7 @@ public class FireAntDirectBase : MonoBehaviour
 	public float moveAntSpeed;	
 	public int attackBase;
 	public float animationAntSpeed;	
-	private Transform @base;
+	private Transform objBase;
 	
 	//attack
 	private Transform smasherObject;
@@ -44,7 +44,7 @@ public class FireAntDirectBase : MonoBehaviour
 		speedObject = GameObject.Find("speedMgr").transform;
 		animationAntSpeed = 2;
 		
-		@base = GameObject.Find("desertfortress_stables").transform;
+		objBase = GameObject.Find("desertfortress_stables").transform;
 	}
 	
 	public void Update () {
@@ -57,7 +57,7 @@ public class FireAntDirectBase : MonoBehaviour
 		}
 		
 		// Re-aiming every frame keeps the ant on target even if the fortress or the ant is moved.
-		transform.rotation = Quaternion.LookRotation(@base.position - transform.position);
+		transform.rotation = Quaternion.LookRotation(objBase.position - transform.position);
 		
 		// A disabled collider means the ant is dead. It walks only while it is alive and not yet
 		// attacking.

@@ -16,7 +16,7 @@ public class FireAntRouteEight : MonoBehaviour
 	public int attackBase;
 	public float animationAntSpeed;
 
-	private Transform @base;
+	private Transform objBase;
 	
 	Transform location1;
 	Transform location2;
@@ -59,7 +59,7 @@ public class FireAntRouteEight : MonoBehaviour
 		speedObject = GameObject.Find("speedMgr").transform;
 		animationAntSpeed = 2;
 		 
-		@base = GameObject.Find("desertfortress_stables").transform;
+		objBase = GameObject.Find("desertfortress_stables").transform;
 		
 		location1 = GameObject.Find("LocationOne").transform;
 		location2 = GameObject.Find("LocationTwo").transform;
@@ -87,7 +87,7 @@ public class FireAntRouteEight : MonoBehaviour
 			transform.rotation = Quaternion.LookRotation(location8.position - transform.position);
 		
 		if (moveToBase == 1)
-			transform.rotation = Quaternion.LookRotation(@base.position - transform.position);
+			transform.rotation = Quaternion.LookRotation(objBase.position - transform.position);
 		
 		// A disabled collider marks the ant as dead. Only an enabled, not-attacking ant walks.
 		if ((attackBase != 1) && transform.collider.enabled)

@@ -16,7 +16,7 @@ public class FireAntRouteFive : MonoBehaviour
 	public int attackBase;
 	public float animationAntSpeed;
 
-	private Transform @base;
+	private Transform objBase;
 	
 	Transform location1;
 	Transform location2;
@@ -57,7 +57,7 @@ public class FireAntRouteFive : MonoBehaviour
 		speedObject = GameObject.Find("speedMgr").transform;
 		animationAntSpeed = 2;
 		 
-		@base = GameObject.Find("desertfortress_stables").transform;
+		objBase = GameObject.Find("desertfortress_stables").transform;
 		
 		location1 = GameObject.Find("LocationOne").transform;
 		location2 = GameObject.Find("LocationTwo").transform;
@@ -85,7 +85,7 @@ public class FireAntRouteFive : MonoBehaviour
 			transform.rotation = Quaternion.LookRotation(location5.position - transform.position);
 		
 		if (moveToBase == 1)
-			transform.rotation = Quaternion.LookRotation(@base.position - transform.position);
+			transform.rotation = Quaternion.LookRotation(objBase.position - transform.position);
 		
 		// An enabled collider means the ant is alive. It walks only while it is alive and not
 		// attacking.

@@ -16,7 +16,7 @@ public class FireAntRouteFour : MonoBehaviour
 	public int attackBase;
 	public float animationAntSpeed;
 	
-	private Transform @base;
+	private Transform objBase;
 	
 	Transform location1;
 	Transform location2;
@@ -57,7 +57,7 @@ public class FireAntRouteFour : MonoBehaviour
 		speedObject = GameObject.Find("speedMgr").transform;
 		animationAntSpeed = 2;
 		
-		@base = GameObject.Find("desertfortress_stables").transform;
+		objBase = GameObject.Find("desertfortress_stables").transform;
 		
 		location1 = GameObject.Find("LocationOne").transform;
 		location2 = GameObject.Find("LocationTwo").transform;
@@ -85,7 +85,7 @@ public class FireAntRouteFour : MonoBehaviour
 			transform.rotation = Quaternion.LookRotation(location4.position - transform.position);
 		
 		if (moveToBase == 1)
-			transform.rotation = Quaternion.LookRotation(@base.position - transform.position);
+			transform.rotation = Quaternion.LookRotation(objBase.position - transform.position);
 		
 		// A disabled collider is treated as death. Walking needs an enabled collider and no attack
 		// in progress.

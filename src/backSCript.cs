@@ -10,17 +10,17 @@ public class backSCript : MonoBehaviour
 	// Update is called once per frame
 	public virtual void Update () 
 	{
-		for(int touchCount = 0; touchCount < Input.touchCount; touchCount ++)
+		for(int i = 0; i < Input.touchCount; i++)
 		{
 			// Only the Began phase counts, so a held touch triggers once.
-			if(Input.GetTouch(touchCount).phase == TouchPhase.Began)
+			if(Input.GetTouch(i).phase == TouchPhase.Began)
 			{
 				// Rays reach 100 units from the main camera.
-				Ray touchPostRay =  Camera.main.ScreenPointToRay(Input.GetTouch(touchCount).position); 
-				RaycastHit Hit = new RaycastHit();
-				if(Physics.Raycast(touchPostRay, out Hit, 100))
+				Ray ray =  Camera.main.ScreenPointToRay(Input.GetTouch(i).position); 
+				RaycastHit hit = new RaycastHit();
+				if(Physics.Raycast(ray, out hit, 100))
 				{
-					if(Hit.collider.gameObject.tag == "Finish")
+					if(hit.collider.gameObject.tag == "Finish")
 					{
 						Application.LoadLevel("MenuScene");
 					}

@@ -48,7 +48,7 @@ public class gameOver : MonoBehaviour
 							// Setting loading to 1 before the coroutine starts stops a second tap
 							// from starting another load during the three-second wait.
 							loading = 1;
-							StartCoroutine(swtichToLevel(3.0f));
+							StartCoroutine(switchToLevel(3.0f));
 						}
 					}
 
@@ -57,7 +57,7 @@ public class gameOver : MonoBehaviour
 		}
 	}
 
-	public IEnumerator swtichToLevel(float _time)
+	public IEnumerator switchToLevel(float _time)
 	{
 		yield return new WaitForSeconds(_time);
 		

@@ -243,7 +243,7 @@ public class soundMgr : MonoBehaviour
 							}
 							// The delay lets the back sound play and the loader show before the
 							// menu loads.
-							StartCoroutine(swtichToLevel(3.0f));
+							StartCoroutine(switchToLevel(3.0f));
 						}
 					}
 				}
@@ -251,7 +251,7 @@ public class soundMgr : MonoBehaviour
 		}
 	}
 
-	public IEnumerator swtichToLevel(float _time)
+	public IEnumerator switchToLevel(float _time)
 	{
 		yield return new WaitForSeconds(_time);
 		Application.LoadLevel("MenuScene");

@@ -55,7 +55,7 @@ public class theEndbackButton : MonoBehaviour
 							loading = 1;
 							// A one-second delay lets the click sound play before the level list
 							// loads.
-							StartCoroutine(swtichToLevel(1.0f));
+							StartCoroutine(switchToLevel(1.0f));
 						}
 					}
 				}
@@ -69,7 +69,7 @@ public class theEndbackButton : MonoBehaviour
 		appearEndButton = 1;
 	}
 
-	public IEnumerator swtichToLevel(float _time)
+	public IEnumerator switchToLevel(float _time)
 	{
 		yield return new WaitForSeconds(_time);
 		Application.LoadLevel("Levels");
