@@ -5,9 +5,6 @@ public class propsCollMgr11 : UnityEngine.MonoBehaviour
     public UnityEngine.GameObject loom1;
     public UnityEngine.GameObject loom2;
     public int screenSizeWidth;
-    public propsCollMgr11()
-    {
-    }
 
     public void Start()
     {

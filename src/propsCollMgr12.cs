@@ -5,9 +5,6 @@ public class propsCollMgr12 : UnityEngine.MonoBehaviour
     public UnityEngine.GameObject loom1;
     public UnityEngine.GameObject loom2;
     public int screenSizeWidth;
-    public propsCollMgr12()
-    {
-    }
 
     public void Start()
     {

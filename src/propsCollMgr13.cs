@@ -9,9 +9,6 @@ public class propsCollMgr13 : UnityEngine.MonoBehaviour
     public UnityEngine.GameObject loom8;
     public UnityEngine.GameObject barrel1;
     public int screenSizeWidth;
-    public propsCollMgr13()
-    {
-    }
 
     public void Start()
     {

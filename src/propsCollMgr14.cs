@@ -6,9 +6,6 @@ public class propsCollMgr14 : UnityEngine.MonoBehaviour
     public UnityEngine.GameObject loom2;
     public UnityEngine.GameObject loom3;
     public int screenSizeWidth;
-    public propsCollMgr14()
-    {
-    }
 
     public void Start()
     {

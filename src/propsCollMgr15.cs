@@ -144,11 +144,4 @@ public class propsCollMgr15 : MonoBehaviour
 			barrel1.transform.position = position;
 		}
 	}
-	
-	/// <summary>
-	/// Empty and not called by Unity; placement happens in Start.
-	/// </summary>
-	public virtual void Main ()
-	{
-	}
 }

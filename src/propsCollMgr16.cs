@@ -232,11 +232,4 @@ public class propsCollMgr16 : MonoBehaviour
 			loom7.transform.position = position;
 		}
 	}
-	
-	/// <summary>
-	/// Empty and never called by Unity for a MonoBehaviour; Start does all the work.
-	/// </summary>
-	public virtual void Main ()
-	{
-	}
 }

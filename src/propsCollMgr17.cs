@@ -93,9 +93,4 @@ public class propsCollMgr17 : MonoBehaviour
 
         }
     }
-
-    public virtual void Main()
-    {
-
-    }
 }

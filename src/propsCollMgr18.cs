@@ -86,9 +86,4 @@ public class propsCollMgr18 : MonoBehaviour
             loom4.transform.position = new Vector3(loom4.transform.position.x, loom4.transform.position.y, 8.213098f);
         }
     }
-
-    public virtual void Main()
-    {
-
-    }
 }

@@ -62,8 +62,4 @@ public class propsCollMgr19 : MonoBehaviour
 		// A missing reference throws here, and the props after it in that branch are not moved.
 		target.transform.position = new Vector3( x, y, z );
 	}
-	
-	public virtual void Main()
-	{
-	}
 }

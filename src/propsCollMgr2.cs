@@ -55,8 +55,4 @@ public class propsCollMgr2 : MonoBehaviour
 	{
 		target.transform.position = new Vector3( x, y, z );
 	}
-	
-	public virtual void Main()
-	{
-	}
 }
