@@ -27,10 +27,9 @@ public class muzzleFlash : MonoBehaviour
 
 	public virtual void Update()
 	{
-		bool expired = Time.time > destroyTime;
-		if (expired)
+		if (Time.time > destroyTime)
 		{
-			UnityEngine.Object.Destroy(gameObject);
+			Destroy(gameObject);
 		}
 		// LookAt resets the roll each frame, so angle is applied once rather than accumulating.
 		transform.LookAt(Camera.main.transform.position);
